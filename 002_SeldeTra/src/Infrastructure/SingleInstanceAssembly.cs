@@ -42,6 +42,9 @@ namespace SeldeTra.Infrastructure
                 .Where(q => Path.GetFileNameWithoutExtension(q.ProcessName) == myName)
                 .OrderBy(q => q.StartTime)
                 .ToList();
+            int oldest = (int)otherInstances[0].MainWindowHandle;
+            NativeMethods.ShowWindow(oldest, NativeMethods.SwRestore);
+            NativeMethods.SetForegroundWindow(oldest);
 
             Console.Beep();
             // Shuts down the current application with exit code 0.

@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using SeldeTra.Controls;
 using SeldeTra.Infrastructure;
 using SeldeTra.Interfaces;

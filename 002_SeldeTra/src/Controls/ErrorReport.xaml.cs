@@ -1,0 +1,16 @@
+using System.Windows;
+
+namespace SeldeTra.Controls
+{
+    public partial class ErrorReport : Window
+    {
+        /// <summary>
+        /// Window defined entirely by its markup. InitializeComponent loads it, so it must run
+        /// first.
+        /// </summary>
+        public ErrorReport()
+        {
+            InitializeComponent();
+        }
+    }
+}

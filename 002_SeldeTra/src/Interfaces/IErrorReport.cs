@@ -1,0 +1,7 @@
+namespace SeldeTra.Interfaces
+{
+    public interface IErrorReport
+    {
+        void ShowDialog();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeldeTra.Interfaces
+{
+    public interface IFeedCrud
+    {
+        void ShowDialog();
+    }
+}

@@ -1,0 +1,8 @@
+namespace SeldeTra.Model
+{
+    public enum ItemStatus
+    {
+        Unread,
+        Read
+    }
+}

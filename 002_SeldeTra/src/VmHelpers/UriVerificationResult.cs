@@ -1,0 +1,9 @@
+namespace SeldeTra.VmHelpers
+{
+    public enum UriVerificationResult
+    {
+        Pending,
+        Ok,
+        Failed
+    }
+}
