@@ -14,7 +14,7 @@ namespace SeldeTra.Infrastructure
         public static extern int ShowWindow(int hWnd, int nCmdShow);
 
         [DllImport("User32.dll")]
-        public static extern int FlashWindow(int hWnd);
+        public static extern int FlashWindow(int hWnd, bool bInvert);
         public const int SwRestore = 1;
     }
 }

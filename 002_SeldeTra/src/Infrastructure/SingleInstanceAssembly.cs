@@ -28,8 +28,8 @@ namespace SeldeTra.Infrastructure
 
         public Mutex xStart()
         {
-            // Opens a second handle on the same name and re-evaluates IsUniqueInstance.
-            Mutex mutex = new Mutex(true, _mutexName, out _createdNew);
+            // Hands back the handle that the constructor opened; IsUniqueInstance keeps its result.
+            Mutex mutex = _mutex;
             IsUniqueInstance = _createdNew;
             return mutex;
         }
