@@ -26,12 +26,11 @@ namespace SeldeTra.Infrastructure
             IsUniqueInstance = _createdNew;
         }
 
-        public Mutex xStart()
+        public Mutex Start()
         {
             // Hands back the handle that the constructor opened; IsUniqueInstance keeps its result.
-            Mutex mutex = _mutex;
             IsUniqueInstance = _createdNew;
-            return mutex;
+            return _mutex;
         }
 
         public void CloseOtherInstance()
