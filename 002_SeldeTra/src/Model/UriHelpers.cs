@@ -13,17 +13,14 @@ namespace SeldeTra.Model
 
             try
             {
-                bool b1 = Uri.IsWellFormedUriString(url, UriKind.Absolute);
-                if (b1)
+                if (Uri.IsWellFormedUriString(url, UriKind.Absolute))
                 {
-                    Uri test;
-                    bool b2 = Uri.TryCreate(url, UriKind.Absolute, out test);
-                    if (b2)
+                    Uri uri;
+                    if (Uri.TryCreate(url, UriKind.Absolute, out uri))
                     {
-                        bool b3 = Uri.CheckSchemeName(test.Scheme);
-                        if (b3)
+                        if (Uri.CheckSchemeName(uri.Scheme))
                         {
-                            UriHostNameType hostNameType = Uri.CheckHostName(test.Host);
+                            UriHostNameType hostNameType = Uri.CheckHostName(uri.Host);
 
                             if (hostNameType != UriHostNameType.Unknown)
                             {
@@ -33,7 +30,7 @@ namespace SeldeTra.Model
                         }
                         else
                         {
-                            result = "Invalid scheme: " + test.Scheme;
+                            result = "Invalid scheme: " + uri.Scheme;
                         }
                     }
                     else
