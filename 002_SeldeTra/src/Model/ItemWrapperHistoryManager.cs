@@ -51,9 +51,9 @@ namespace SeldeTra.Model
             XmlSerializer = new XmlSerializer(typeof (List<ItemWrapperHistory>));
             if (File.Exists(Constants.HistoryLocation))
             {
-                using (StreamReader sw = new StreamReader(Constants.HistoryLocation))
+                using (StreamReader sr = new StreamReader(Constants.HistoryLocation))
                 {
-                    List<ItemWrapperHistory> collection = XmlSerializer.Deserialize(sw) as List<ItemWrapperHistory>;
+                    List<ItemWrapperHistory> collection = XmlSerializer.Deserialize(sr) as List<ItemWrapperHistory>;
                     if (collection != null)
                     {
                         foreach (ItemWrapperHistory item in collection)
@@ -75,8 +75,8 @@ namespace SeldeTra.Model
         /// </summary>
         public static void SetStatus(ItemWrapper iw)
         {
-            ItemWrapperHistory test = ItemWrapperHistoryCollection.FirstOrDefault(q => q.Md5 == iw.Md5);
-            if (test != null)
+            ItemWrapperHistory entry = ItemWrapperHistoryCollection.FirstOrDefault(q => q.Md5 == iw.Md5);
+            if (entry != null)
             {
                 iw.ItemStatus = ItemStatus.Read;
             }
