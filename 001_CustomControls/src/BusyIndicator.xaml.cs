@@ -33,8 +33,7 @@ namespace CustomControls
 			var tempBusyIndicator = d as BusyIndicator;
 			if (tempBusyIndicator != null)
 			{
-				var newValue = (bool)e.NewValue;
-				if (newValue == true)
+				if ((bool)e.NewValue)
 				{
 					// The first true begins both animations and later trues resume them from where
 					// they were paused, so the spin does not jump back to zero.
