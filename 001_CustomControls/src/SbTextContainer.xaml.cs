@@ -47,15 +47,15 @@ namespace CustomControls
 		/// Invoked when the TextForegroundProperty dependency property has a new value
 		/// </summary>
 		/// <param name="d">The SbTextContainer control</param>
-		/// <param name="e">Holds the old and new values for the TextForeroundProperty</param>
+		/// <param name="e">Holds the old and new values for the TextForegroundProperty</param>
 		private static void OnTextForegroundChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			var tb = d as SbTextContainer;
-			if (tb != null)
+			var container = d as SbTextContainer;
+			if (container != null)
 			{
 				// Tb1 exists once InitializeComponent has run, so this holds for values set after
 				// construction.
-				tb.Tb1.Foreground = e.NewValue as Brush;
+				container.Tb1.Foreground = e.NewValue as Brush;
 			}
 		}
 		#endregion
@@ -81,10 +81,10 @@ namespace CustomControls
 		/// </summary>
 		static void TextPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			var tempTextBlock = d as SbTextContainer;
-			if (tempTextBlock != null)
+			var container = d as SbTextContainer;
+			if (container != null)
 			{
-				tempTextBlock.Tb1.Text = e.NewValue as string;
+				container.Tb1.Text = e.NewValue as string;
 			}
 		}
 		#endregion
