@@ -50,7 +50,7 @@ namespace CustomControls
 			_im1 = this.Template.FindName("PART_im1", this) as Image;
 			_b1 = this.Template.FindName("PART_b1", this) as Button;
 
-			var assembly = System.Reflection.Assembly.GetExecutingAssembly();
+			var assembly = Assembly.GetExecutingAssembly();
 			// If this embedded image is not found, the image part is left without a source.
 			var stream = assembly.GetManifestResourceStream("CustomControls.MC900441427.PNG");
 
@@ -68,7 +68,7 @@ namespace CustomControls
 					// Command is only asked CanExecute and is never executed. The parameter joins
 					// both names with a pipe, for example "editor.exe|notes.txt". With no Command
 					// set, a click does nothing.
-					if (Command != null && Command.CanExecute((_programName + "|" + _targetName)))
+					if (Command != null && Command.CanExecute(_programName + "|" + _targetName))
 					{
 						if (string.IsNullOrEmpty(_programName) || string.IsNullOrEmpty(_targetName))
 						{
